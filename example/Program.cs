@@ -1,4 +1,3 @@
-//The start: plays the engine's part.
 using System;
 using System.Linq;
 using UnityEngine;

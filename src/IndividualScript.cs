@@ -86,7 +86,10 @@ public class IndividualScript : MonoBehaviour
             {
                 playerParent.dead = true;
             }
-            audios.PlayOneShot(deadsound);
+            if (playerParent.sound)
+            {
+                audios.PlayOneShot(deadsound);
+            }
         }
 
         if (other.CompareTag("Troll")&&!playerParent.ghost)

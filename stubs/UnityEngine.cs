@@ -41,7 +41,7 @@ public class GameObject
         return component;
     }
 
-    public void SendMessage(string methodName, object value = null)  //Private ones too.
+    public void SendMessage(string methodName, object value = null)
     {
         foreach (var component in components.ToArray())
             component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, value == null ? null : new[] { value });
